@@ -111,7 +111,6 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
 	}
 
 	public class Transform : Component
@@ -248,7 +247,6 @@ namespace UnityEngine
 	public struct Ray
 	{
 		public Vector3 origin;
-		public Vector3 direction;
 	}
 
 	public struct RaycastHit
@@ -277,7 +275,7 @@ namespace UnityEngine
 		{
 			float halfWidth = orthographicSize * Screen.width / Screen.height;
 			Vector3 offset = new Vector3((position.x * 2 / Screen.width - 1) * halfWidth, (position.y * 2 / Screen.height - 1) * orthographicSize, 0);
-			return new Ray { origin = transform.position + offset, direction = new Vector3(0, 0, 1) };
+			return new Ray { origin = transform.position + offset };
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 position)
@@ -290,11 +288,7 @@ namespace UnityEngine
 
 	public enum TouchPhase
 	{
-		Began,
-		Moved,
-		Stationary,
-		Ended,
-		Canceled
+		Began
 	}
 
 	public struct Touch
