@@ -19,7 +19,7 @@ namespace UnityEngine
 	{
 		public const float step = 0.02f;
 		public static int frame;
-		public static float time;
+		public static float time => frame * step;
 		public static List<(string name, Action build)> scenes = new List<(string name, Action build)>();
 		public static List<GameObject> objects = new List<GameObject>();
 		public static List<Coroutine> coroutines = new List<Coroutine>();
@@ -41,7 +41,6 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frame++;
-			time = frame * step;
 			Camera camera = Camera.main;
 			if (touch != null && camera)
 			{
