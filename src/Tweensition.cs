@@ -21,24 +21,24 @@ public class Tweensition : MonoBehaviour
 	{
 		if (active==true)
 		{
-			if (fromLeft==true) 
-			{
-				int temp = -20;
-				Vector3 temp1 = transform.position;
-				temp1.x = temp;
-				transform.position = temp1;
-			} else 
-			{
-				float temp = -dist;
-				Vector3 temp1 = transform.position;
-				temp1.y = temp;
-				transform.position = temp1;
-			}
-
 			if (obj)
 				tgt = obj;
 			else
 				tgt = gameObject;
+			if (fromLeft==true) 
+			{
+				int temp = -20;
+				Vector3 temp1 = tgt.transform.position;
+				temp1.x = temp;
+				tgt.transform.position = temp1;
+			} else 
+			{
+				float temp = -dist;
+				Vector3 temp1 = tgt.transform.position;
+				temp1.y = temp;
+				tgt.transform.position = temp1;
+			}
+
 			slideIn();
 		}
 	}

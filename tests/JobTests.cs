@@ -250,6 +250,18 @@ public class JobTests : Play
 	}
 
 	[Fact]
+	public void HighScoresSlideTheTargetSetInsteadOfThePanel()
+	{
+		Load("splash");
+		Find("highScores").GetComponent<Tweensition>().obj = Find("scores");
+		Run("press scores", "wait 1.1");
+		Assert.Equal(-600, Find("scores").transform.position.y);
+		Assert.Equal(0, Find("highScores").transform.position.y);
+		Run("wait 0.6");
+		Assert.Equal(0, Find("scores").transform.position.y);
+	}
+
+	[Fact]
 	public void EyesBlinkAndOpenAgain()
 	{
 		Load("splash");
