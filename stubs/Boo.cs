@@ -1,4 +1,4 @@
-// Replacement for Boo.Lang and Boo.Lang.Runtime (the Boo runtime that decompiled UnityScript code uses), which can't be had here:
+// Replacement for Boo.Lang and Boo.Lang.Runtime (the Boo runtime that UnityScript-style code uses), which can't be had here:
 // only the members that Game calls.
 using System;
 using System.Collections;
@@ -24,11 +24,6 @@ namespace Boo.Lang.Runtime
 			if (value is bool flag)
 				return flag;
 			return value != null && !(IsNumber(value) && Convert.ToDouble(value) == 0);
-		}
-
-		public static object Coerce(object value, Type toType)
-		{
-			return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
 		}
 
 		// equal values; numbers by value

@@ -241,21 +241,10 @@ public class Game : MonoBehaviour
 	public virtual void shrinkIcons(int cl, float shrinkSize)
 	{
 		audioLock.GetComponent<AudioSource>().Play();
-		object obj = columnArray[cl];
-		if (!(obj is Array))
-		{
-			obj = RuntimeServices.Coerce(obj, typeof(Array));
-		}
-		Array array = (Array)obj;
-		GameObject symbol = null;
+		Array array = (Array)columnArray[cl];
 		for (int i = 0; i < array.length; i++)
 		{
-			object obj2 = array[i];
-			if (!(obj2 is GameObject))
-			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(GameObject));
-			}
-			symbol = (GameObject)obj2;
+			GameObject symbol = (GameObject)array[i];
 			float scale;
 			if (RuntimeServices.EqualityOperator(columnLocks[cl], true))
 			{
@@ -310,12 +299,7 @@ public class Game : MonoBehaviour
 					{
 						reverseColumn = true;
 					}
-					object columnObject = columnArray[j];
-					if (!(columnObject is Array))
-					{
-						columnObject = RuntimeServices.Coerce(columnObject, typeof(Array));
-					}
-					Array curCol = (Array)columnObject;
+					Array curCol = (Array)columnArray[j];
 					object tmp = null;
 					if (!reverseColumn)
 					{
@@ -327,16 +311,10 @@ public class Game : MonoBehaviour
 						tmp = curCol.shift();
 						curCol.push(tmp);
 					}
-					GameObject curSymbol = null;
 					int k = 0;
 					while (k < curCol.length)
 					{
-						object symbolObject = curCol[k];
-						if (!(symbolObject is GameObject))
-						{
-							symbolObject = RuntimeServices.Coerce(symbolObject, typeof(GameObject));
-						}
-						curSymbol = (GameObject)symbolObject;
+						GameObject curSymbol = (GameObject)curCol[k];
 						rowSymbols[j] = curSymbol.GetComponent<touchSymbol>().symbolName;
 						float newPosition = topBound + offsetY - iconHeight * (float)k;
 						float newPositionx = leftBound + iconHeight * (float)(k + j);
