@@ -73,12 +73,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component
 		{
-			return (T)GetComponent(typeof(T));
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return components.FirstOrDefault(type.IsInstanceOfType);
+			return components.OfType<T>().FirstOrDefault();
 		}
 
 		public void SetActive(bool value)
@@ -101,11 +96,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
 		}
 	}
 

@@ -206,7 +206,7 @@ public class Game : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		difficulty = PlayerPrefs.GetInt("difficulty", 0);
-		aspectRatio = (float)Screen.width / (float)Screen.height;
+		aspectRatio = (float)Screen.width / Screen.height;
 		startGame();
 		yield return new WaitForSeconds(1.8f);
 		levelSprite.SetActive(false);
@@ -228,8 +228,8 @@ public class Game : MonoBehaviour
 					Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 					if (Physics.Raycast(ray, out hit))
 					{
-						float shrinkSize = ((Component)hit.transform).gameObject.GetComponent<touchSymbol>().shrinkSize;
-						int columnNumber = ((Component)hit.transform).gameObject.GetComponent<touchSymbol>().columnNumber;
+						float shrinkSize = hit.transform.gameObject.GetComponent<touchSymbol>().shrinkSize;
+						int columnNumber = hit.transform.gameObject.GetComponent<touchSymbol>().columnNumber;
 						columnLocks[columnNumber] = !RuntimeServices.ToBool(columnLocks[columnNumber]);
 						shrinkIcons(columnNumber, shrinkSize);
 					}
@@ -257,14 +257,14 @@ public class Game : MonoBehaviour
 			iTween.ScaleTo(symbol, iTween.Hash("scale", new Vector3(scale, scale, scale), "speed", 1, "time", tweenSpeed, "easetype", "easeOutElastic"));
 		}
 		allMatch = true;
-		for (int j = 1; (float)j < numSymbols; j++)
+		for (int j = 1; j < numSymbols; j++)
 		{
 			if (!RuntimeServices.EqualityOperator(rowSymbols[j], rowSymbols[0]))
 			{
 				allMatch = false;
 			}
 		}
-		for (int k = 0; (float)k < numSymbols; k++)
+		for (int k = 0; k < numSymbols; k++)
 		{
 			if (RuntimeServices.EqualityOperator(columnLocks[k], false))
 			{
@@ -316,8 +316,8 @@ public class Game : MonoBehaviour
 					{
 						GameObject curSymbol = (GameObject)curCol[k];
 						rowSymbols[j] = curSymbol.GetComponent<touchSymbol>().symbolName;
-						float newPosition = topBound + offsetY - iconHeight * (float)k;
-						float newPositionx = leftBound + iconHeight * (float)(k + j);
+						float newPosition = topBound + offsetY - iconHeight * k;
+						float newPositionx = leftBound + iconHeight * (k + j);
 						float diag = 0f;
 						if (diagonal)
 						{
@@ -372,7 +372,7 @@ public class Game : MonoBehaviour
 				}
 			}
 			bool playSound = false;
-			for (int jj = 0; (float)jj < numSymbols; jj++)
+			for (int jj = 0; jj < numSymbols; jj++)
 			{
 				if (RuntimeServices.EqualityOperator(columnLocks[jj], false))
 				{
@@ -448,8 +448,8 @@ public class Game : MonoBehaviour
 		{
 			difficultyMultiplier = 2f;
 		}
-		playerPoints = (int)((float)playerPoints + (float)basePoints * difficultyMultiplier);
-		bonusPoints = (int)((float)bonusPoints + (float)basePoints * difficultyMultiplier);
+		playerPoints = (int)(playerPoints + basePoints * difficultyMultiplier);
+		bonusPoints = (int)(bonusPoints + basePoints * difficultyMultiplier);
 		bonusText.GetComponent<Text>().text = "+" + bonusPoints + " points";
 		if (playerPoints > maxPoints)
 		{
@@ -680,7 +680,7 @@ public class Game : MonoBehaviour
 		{
 			maxLevel = 1;
 		}
-		numSymbols = Mathf.Ceil((float)playerLevel * 0.25f) + (float)symbolBoost;
+		numSymbols = Mathf.Ceil(playerLevel * 0.25f) + symbolBoost;
 		if (playerLevel % 4 == 1)
 		{
 			roundPause = true;
@@ -706,14 +706,14 @@ public class Game : MonoBehaviour
 			stagger = true;
 			bg2.SetActive(true);
 		}
-		timeLeft = Mathf.CeilToInt((float)(playerLevel / 2 + 7)) * timescale;
+		timeLeft = Mathf.CeilToInt(playerLevel / 2 + 7) * timescale;
 		if (difficulty == 2)
 		{
-			timeLeft = Mathf.CeilToInt((float)(playerLevel / 3 + 6)) * timescale;
+			timeLeft = Mathf.CeilToInt(playerLevel / 3 + 6) * timescale;
 		}
 		if (difficulty == 3)
 		{
-			timeLeft = Mathf.CeilToInt((float)(playerLevel / 4 + 5)) * timescale;
+			timeLeft = Mathf.CeilToInt(playerLevel / 4 + 5) * timescale;
 			turnLength = 0.5f;
 		}
 		setTimeLeft();
@@ -732,26 +732,26 @@ public class Game : MonoBehaviour
 		});
 		audioNewLevel.GetComponent<AudioSource>().Play();
 		screenHeight = Camera.main.orthographicSize * 0.5f;
-		screenWidth = Camera.main.orthographicSize * (float)Screen.width / (float)Screen.height;
+		screenWidth = Camera.main.orthographicSize * Screen.width / Screen.height;
 		float columnWidth = screenWidth / numSymbols;
 		leftBound = 0f - screenWidth - columnWidth;
 		topBound = screenHeight + columnWidth + offsetY;
 		float iconSpacing = (iconHeight = columnWidth * 2f);
-		for (int i = 0; (float)i < numSymbols; i++)
+		for (int i = 0; i < numSymbols; i++)
 		{
 			shiftArray(matArray);
-			for (int j = 0; (float)j < rows; j++)
+			for (int j = 0; j < rows; j++)
 			{
 				GameObject symbol = (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
 				symbol.transform.parent = stage.transform;
 				symbol.transform.localScale = new Vector3(columnWidth / 5f, columnWidth / 5f, 0f);
 				Vector3 position = symbol.transform.position;
-				position.y = topBound + offsetY - (float)j * iconSpacing;
+				position.y = topBound + offsetY - j * iconSpacing;
 				symbol.transform.position = position;
 				position = symbol.transform.position;
-				position.x = leftBound + (float)(i + 1) * iconSpacing;
+				position.x = leftBound + (i + 1) * iconSpacing;
 				symbol.transform.position = position;
-				touchSymbol symbolScript = (touchSymbol)symbol.GetComponent(typeof(touchSymbol));
+				touchSymbol symbolScript = symbol.GetComponent<touchSymbol>();
 				symbolScript.columnNumber = i;
 				symbolScript.shrinkSize = columnWidth / 5f;
 				object symbolIndex = matArray[j];
