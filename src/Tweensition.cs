@@ -27,16 +27,14 @@ public class Tweensition : MonoBehaviour
 				tgt = gameObject;
 			if (fromLeft==true) 
 			{
-				int temp = -20;
-				Vector3 temp1 = tgt.transform.position;
-				temp1.x = temp;
-				tgt.transform.position = temp1;
+				Vector3 position = tgt.transform.position;
+				position.x = -20;
+				tgt.transform.position = position;
 			} else 
 			{
-				float temp = -dist;
-				Vector3 temp1 = tgt.transform.position;
-				temp1.y = temp;
-				tgt.transform.position = temp1;
+				Vector3 position = tgt.transform.position;
+				position.y = -dist;
+				tgt.transform.position = position;
 			}
 
 			slideIn();
