@@ -300,16 +300,13 @@ public class Game : MonoBehaviour
 						reverseColumn = true;
 					}
 					Array curCol = (Array)columnArray[j];
-					object tmp = null;
 					if (!reverseColumn)
 					{
-						tmp = curCol.pop();
-						curCol.unshift(tmp);
+						curCol.unshift(curCol.pop());
 					}
 					else
 					{
-						tmp = curCol.shift();
-						curCol.push(tmp);
+						curCol.push(curCol.shift());
 					}
 					int k = 0;
 					while (k < curCol.length)
@@ -408,7 +405,7 @@ public class Game : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		timeLeft -= 1f;
 		audioTick.GetComponent<AudioSource>().Play();
-		if (!(timeLeft >= 4f) && !(timeLeft <= 0f) && !wonRound)
+		if (timeLeft < 4f && timeLeft > 0f && !wonRound)
 		{
 			audioWarning.GetComponent<AudioSource>().Play();
 		}
@@ -418,7 +415,7 @@ public class Game : MonoBehaviour
 
 	public virtual void repeatTimer()
 	{
-		if (!gamePaused && !(timeLeft <= 0f))
+		if (!gamePaused && timeLeft > 0f)
 		{
 			StartCoroutine(startTimer());
 		}
@@ -461,7 +458,7 @@ public class Game : MonoBehaviour
 		audioCoin.GetComponent<AudioSource>().Play();
 		audioClick.GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(pointSpeed);
-		if (!(timeLeft <= 0f))
+		if (timeLeft > 0f)
 		{
 			scoreAgain();
 		}
@@ -494,8 +491,7 @@ public class Game : MonoBehaviour
 
 	public virtual IEnumerator endGame()
 	{
-		analytics analyt = gameObject.GetComponent<analytics>();
-		analyt.sendLastLevel(playerLevel);
+		gameObject.GetComponent<analytics>().sendLastLevel(playerLevel);
 		optButton.SetActive(false);
 		timesup.SetActive(true);
 		audioLose.GetComponent<AudioSource>().Play();
@@ -557,7 +553,7 @@ public class Game : MonoBehaviour
 
 	public virtual void checkWin()
 	{
-		if (!(timeLeft >= 1f))
+		if (timeLeft < 1f)
 		{
 			if (!wonRound)
 			{
@@ -594,14 +590,14 @@ public class Game : MonoBehaviour
 
 	public virtual void setTimeLeft()
 	{
-		if (!(timeLeft >= 0f))
+		if (timeLeft < 0f)
 		{
 			timeLeft = 0f;
 		}
 		string minutes = Mathf.Floor(timeLeft / 60f).ToString("0");
 		string seconds = (timeLeft % 60f).ToString("00");
 		string text = string.Empty + minutes + ":" + seconds;
-		timeLeftText.GetComponent<Text>().text = string.Empty + text;
+		timeLeftText.GetComponent<Text>().text = text;
 	}
 
 	public virtual void setMaxPoints()
@@ -734,7 +730,7 @@ public class Game : MonoBehaviour
 		screenHeight = Camera.main.orthographicSize * 0.5f;
 		screenWidth = Camera.main.orthographicSize * Screen.width / Screen.height;
 		float columnWidth = screenWidth / numSymbols;
-		leftBound = 0f - screenWidth - columnWidth;
+		leftBound = -screenWidth - columnWidth;
 		topBound = screenHeight + columnWidth + offsetY;
 		float iconSpacing = (iconHeight = columnWidth * 2f);
 		for (int i = 0; i < numSymbols; i++)
