@@ -8,8 +8,4 @@ public class touchSymbol : MonoBehaviour
 	public float shrinkSize = 0.2f;
 	public string symbolName = string.Empty;
 	public GameObject fx;
-
-	public void Main () 
-	{
-	}
 }
