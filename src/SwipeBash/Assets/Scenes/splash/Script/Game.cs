@@ -5,7 +5,6 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 
 [Serializable]
@@ -165,7 +164,7 @@ public class Game : MonoBehaviour
 
 	public float iconHeight = 1f;
 
-	public Array rowSymbols = new Array(new object[0]);
+	public Array rowSymbols = new Array();
 
 	public float sizing = 1.3f;
 
@@ -193,7 +192,7 @@ public class Game : MonoBehaviour
 
 	public float rows = 6f;
 
-	public Array matArray = new Array(new object[] { 1, 2, 3, 4, 5, 6 });
+	public Array matArray = new Array(1, 2, 3, 4, 5, 6);
 
 	public Array columnArray = new Array();
 
